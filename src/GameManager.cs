@@ -118,6 +118,8 @@ public class GameManager : MonoBehaviour {
 		// Stars are read before the timer pauses; the pause keeps the remaining time fixed for any
 		// later read.
 		starsRecieved = mTimeManager.givingStars ();
+		showOnStars (starsRecieved);
+		savingStartToPrefs (PlayerPositionManager.currentLevel);
 		TimeManager.isTimerPaused = true;
 		mAdsManager.showIntertitalNow ();
 	}

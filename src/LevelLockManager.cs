@@ -48,6 +48,7 @@ public class LevelLockManager : MonoBehaviour {
 		levelLocks [7] = levelNine;
 		levelLocks [8] = levelTen;
 		lockUnlock ();
+		allLevelStars ();
 		if (mAdsManager) {
 			mAdsManager.showIntertitalNow ();
 		}
