@@ -87,7 +87,7 @@ public static class Game {
 		if (component == null) {
 			Console.WriteLine ("No active " + target [0]);
 		} else if (method == null) {
-			Console.WriteLine (target [0] + " has no public method " + parts [0] + (parts.Length > 1 ? " taking one argument" : ""));
+			Console.WriteLine ("No public method " + parts [0] + (parts.Length > 1 ? " taking one argument" : ""));
 		} else {
 			try {
 				method.Invoke (component, method.GetParameters ().Select (p => Convert.ChangeType (parts [1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ());
