@@ -51,10 +51,8 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public float volume = 1;
-		public bool isPlaying { get; private set; }
 
 		public void Play () {
-			isPlaying = true;
 		}
 	}
 

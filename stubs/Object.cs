@@ -178,10 +178,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T> ();
 		}
 
-		public bool CompareTag (string tag) {
-			return gameObject.CompareTag (tag);
-		}
-
 		internal Component Copy () {
 			return (Component)MemberwiseClone ();
 		}
