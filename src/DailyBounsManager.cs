@@ -39,7 +39,7 @@ public class DailyBounsManager : MonoBehaviour
         if (today != firstDay)
         {
             // Total datetime
-             mTimeSpan = firstDay - today;
+             mTimeSpan = today.Date - firstDay.Date;
         }
 
         Debug.Log("Total Days are :" + mTimeSpan.TotalDays);
@@ -82,6 +82,7 @@ public class DailyBounsManager : MonoBehaviour
         bounsText.text = "$ "+bouns;
         GameManager.PLAYER_CASH += bouns;
         PlayerPrefs.SetInt("isCalledOnec",1);
+        PlayerPrefs.SetString("firstDay", today.ToString());
 
         DailyBounsUI.SetActive(true);
     }

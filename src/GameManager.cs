@@ -108,10 +108,11 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Can run twice for one finish, once from a collision and once from the delayed trigger path,
-	/// adding cash twice.
+	/// Runs once for one finish, though both a collision and the delayed trigger path call it.
 	/// </summary>
 	public void levelComplete(){
+		if (isPlayerReached)
+			return;
 		levelCompleteMenu.SetActive (true);
 		cashEarned (PlayerPositionManager.currentLevel);
 		isPlayerReached = true;

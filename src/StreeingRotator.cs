@@ -14,6 +14,6 @@ public class StreeingRotator : MonoBehaviour {
 
 		// Runs every frame so the wheel follows the steering transform. mCarControler must be
 		// assigned.
-		transform.localRotation = new Quaternion(0,mCarControler.steeringDirection.localRotation.y,0,0);
+		transform.localRotation = new Quaternion(0,mCarControler.steeringDirection.localRotation.y,0,mCarControler.steeringDirection.localRotation.w);
 	}
 }

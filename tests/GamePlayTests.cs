@@ -61,7 +61,7 @@ public class GamePlayTests : GameTest {
 		Run ("click TruckSwitchManager.changePower");
 		Assert.Equal (RCC_CarControllerV3.WheelType.RWD, truck._wheelTypeChoise);
 		Assert.Equal (new [] { 2000f, 5000f, 100f }, new [] { truck.engineTorque, truck.maxEngineRPM, truck.maxspeed });
-		Assert.Equal (truck.steeringDirection.localRotation.y, Find ("Steering Wheel").transform.localRotation.y);
+		Assert.Equal (truck.steeringDirection.localRotation, Find ("Steering Wheel").transform.localRotation);
 		Assert.Equal (-0.18f, Find ("Suspension").transform.localPosition.y, 3);
 	}
 
@@ -100,7 +100,7 @@ public class GamePlayTests : GameTest {
 	}
 
 	[Fact]
-	public void AtTheDestinationFireworksThenTheTruckStopsThenTheLevelIsComplete () {
+	public void AtTheDestinationFireworksThenTheTruckStopsThenTheLevelIsCompleteOnce () {
 		Load ("gamePlay");
 		Run ("click GameManager.readForGame", "wait 3", "enter Destination");
 		Assert.NotNull (Find ("Fire Works"));
@@ -117,6 +117,8 @@ public class GamePlayTests : GameTest {
 		Assert.Equal (1000, PlayerPrefs.GetInt ("playerCash"));
 		Assert.NotNull (Find ("Star 3"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("levelOneStars"));
+		Run ("hit Destination");
+		Assert.Equal (1000, PlayerPrefs.GetInt ("playerCash"));
 		Run ("click GameManager.oppnentWon");
 		Assert.Equal (1, Time.timeScale);
 		Run ("click GameManager.nextLevel", "wait 0.1");

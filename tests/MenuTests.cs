@@ -26,7 +26,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void DailyBonusPaysOnTheFirstStartOnly () {
+	public void DailyBonusPaysOnceADay () {
 		Load ("startMenu");
 		Run ("wait 0.1");
 		Assert.Equal ("$ 1000", Find ("Bouns").GetComponent<UnityEngine.UI.Text> ().text);
@@ -35,6 +35,11 @@ public class MenuTests : GameTest {
 		Run ("click DailyBounsManager.hideDailyBounsUI", "click SocailManager.gotoLevel shop", "click SelectionManager.backToMain", "wait 0.1");
 		Assert.Null (Find ("Daily Bouns"));
 		Assert.Equal (1000, GameManager.PLAYER_CASH);
+		// The claim's saved date, turned back a day, makes the next start a later day.
+		PlayerPrefs.SetString ("firstDay", System.Convert.ToDateTime (PlayerPrefs.GetString ("firstDay")).AddDays (-1).ToString ());
+		Run ("click SocailManager.gotoLevel shop", "click SelectionManager.backToMain", "wait 0.1");
+		Assert.Equal ("$ 2000", Find ("Bouns").GetComponent<UnityEngine.UI.Text> ().text);
+		Assert.Equal (3000, GameManager.PLAYER_CASH);
 	}
 
 	[Fact]
