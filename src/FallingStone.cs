@@ -43,8 +43,8 @@ public class FallingStone : MonoBehaviour {
 	void Start () {
 		speed = 1;
 
-		// The full renderer height is used as the radius when turning speed into spin.
-		radius = gameObject.GetComponent<Renderer> ().bounds.size.y;
+		// Half the renderer height is the radius when turning speed into spin.
+		radius = gameObject.GetComponent<Renderer> ().bounds.size.y / 2;
 
 		collisionPS = Resources.Load ("StoneCollisionPS") as GameObject;
 		rollingPS = Resources.Load ("RollingStonePS") as GameObject;
@@ -68,12 +68,13 @@ public class FallingStone : MonoBehaviour {
 			}
 		} else if (shouldFadeAudioOut) {
 			audioSource.volume -= maxVolume * Time.deltaTime / fadeInTime;
-			// The step can overshoot zero, so the fade stops at or below 0.01 and then loads a
+			// The step can overshoot zero, so the fade stops at or below 0.01 and then plays a
 			// collision clip at full volume.
 			if (audioSource.volume <= 0.01f) {
 				shouldFadeAudioOut = false;
 				audioSource.clip = collisionSoundsArray [Random.Range (0, collisionSoundsArray.Length)];
 				audioSource.volume = maxVolume;
+				audioSource.Play ();
 
 			}
 		}

@@ -15,7 +15,8 @@ public class SnowManTriger : MonoBehaviour {
 			// Each part needs a SphereCollider. The added 50-mass rigidbodies let physics scatter
 			// the parts.
 			snowManBodyParts[i].transform.GetComponent <SphereCollider>().enabled = true;
-			snowManBodyParts[i].AddComponent <Rigidbody>().mass =50;
+			if (snowManBodyParts[i].GetComponent <Rigidbody>() == null)
+				snowManBodyParts[i].AddComponent <Rigidbody>().mass =50;
 		}
 		// The whole snowman object goes 5 s later.
 		Invoke ("killSnowMan", 5f);
