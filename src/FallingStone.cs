@@ -92,7 +92,7 @@ public class FallingStone : MonoBehaviour {
 		// The terrain is sampled only once every interpolationSteps physics steps. Between samples
 		// the stone keeps the last slope direction and gravity.
 		if (currentStep == 0) {
-			terrainNormal = RollingStonesHelper.SampleLayerNormal (transform.position, (int)terrainLayerMask);
+			terrainNormal = RollingStonesHelper.SampleLayerNormal (transform.position, terrainLayerMask);
 			projVelocityVector = (direction - Vector3.Dot (direction, terrainNormal) * terrainNormal).normalized;
 			// Gravity projected onto the slope has magnitude g·sinθ; a 30° slope adds 4.9 to speed
 			// per second. Speed starts at 1 and never drops.

@@ -50,7 +50,7 @@ public static class RollingStonesHelper {
 	/// </summary>
 	public static Texture2D BlurTexture (Texture2D _texture, int blurSize) {
 		// A negative ignoreAlpha turns off the alpha filter in the averaging step.
-		return (BlurTexture (_texture, blurSize, -1, TextureBlurMode.BlurAll));
+		return BlurTexture (_texture, blurSize, -1, TextureBlurMode.BlurAll);
 	}
 
 	/// <summary>
@@ -118,12 +118,12 @@ public static class RollingStonesHelper {
 
 
 				if (n > 0) {
-					r /= (float)n;
-					g /= (float)n;
-					b /= (float)n;
+					r /= n;
+					g /= n;
+					b /= n;
 					// Without an alpha channel, a stays 0 and the alpha-less Color overload is
 					// written instead.
-					a /= (float)n;
+					a /= n;
 				} else {
 					// Just in case the n == 0 (e.g, no matching pixel) happens.
 					continue;

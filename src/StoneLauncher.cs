@@ -97,13 +97,13 @@ public class StoneLauncher : MonoBehaviour {
 				                                 0, transform.position.z + Random.Range (-randomRadius, randomRadius));
 
 				initialPos += new Vector3 (0, RollingStonesHelper.SampleLayerHeight 
-				                          (initialPos, (int)terrainLayerMask) + randomStone.GetComponent<Renderer> ().bounds.size.y * 0.35f, 0);
+				                          (initialPos, terrainLayerMask) + randomStone.GetComponent<Renderer> ().bounds.size.y * 0.35f, 0);
 
 
 				Vector3 dir = targetPile.transform.position - initialPos;
 				dir.y = 0f;
 
-				Vector3 terrainNormal = RollingStonesHelper.SampleLayerNormal (initialPos, (int)terrainLayerMask);
+				Vector3 terrainNormal = RollingStonesHelper.SampleLayerNormal (initialPos, terrainLayerMask);
 				// Once flattened, the normal points downhill, so a positive dot with the flat
 				// target direction means the target lies downhill.
 				terrainNormal.y = 0f;
@@ -116,12 +116,12 @@ public class StoneLauncher : MonoBehaviour {
 					initialPos = new Vector3 (transform.position.x + Random.Range (-randomRadius, randomRadius), 
 					                         0, transform.position.z + Random.Range (-randomRadius, randomRadius));
 					initialPos += new Vector3 (0, RollingStonesHelper.SampleLayerHeight 
-					                          (initialPos, (int)terrainLayerMask) + randomStone.GetComponent<Renderer> ().bounds.size.y * 0.35f, 0);
+					                          (initialPos, terrainLayerMask) + randomStone.GetComponent<Renderer> ().bounds.size.y * 0.35f, 0);
 
 					dir = targetPile.transform.position - initialPos;
 					dir.y = 0f;
 
-					terrainNormal = RollingStonesHelper.SampleLayerNormal (initialPos, (int)terrainLayerMask);
+					terrainNormal = RollingStonesHelper.SampleLayerNormal (initialPos, terrainLayerMask);
 					terrainNormal.y = 0f;
 
 

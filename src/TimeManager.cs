@@ -66,7 +66,7 @@ public class TimeManager : MonoBehaviour {
 	/// Negative remaining time produces negative TimeSpan parts.
 	/// </summary>
 	string timeFormater(float time){
-		TimeSpan t = TimeSpan.FromSeconds ((double)time);
+		TimeSpan t = TimeSpan.FromSeconds (time);
 		str = string.Format ("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		return str;
 	}
