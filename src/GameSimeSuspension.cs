@@ -4,15 +4,12 @@ public class GameSimeSuspension : MonoBehaviour
 {
     public float postionOffset = 0.12f;
     public GameObject wheel;
-    private float number;
 	
 	// Update is called once per frame
 	void Update ()
     {
         // Only y follows the wheel, offset upward. For example, a wheel y of -0.30 gives -0.18.
-        number = wheel.transform.localPosition.y + postionOffset; 
-
         transform.localPosition = new Vector3(transform.localPosition.x,
-            number, transform.localPosition.z);
+            wheel.transform.localPosition.y + postionOffset, transform.localPosition.z);
     }
 }

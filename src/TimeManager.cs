@@ -9,7 +9,6 @@ public class TimeManager : MonoBehaviour {
 	float levelTime = 120;
 	public GameManager mGameManager;
 	public UnityEngine.UI.Text timeText;
-	string str;
 	/// <summary>
 	/// maxTime is static and counts down; levelTime keeps the starting value for working out stars.
 	/// </summary>
@@ -67,7 +66,6 @@ public class TimeManager : MonoBehaviour {
 	/// </summary>
 	string timeFormater(float time){
 		TimeSpan t = TimeSpan.FromSeconds (time);
-		str = string.Format ("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-		return str;
+		return string.Format ("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 	}
 }
