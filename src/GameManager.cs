@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour {
 		// later read.
 		starsRecieved = mTimeManager.givingStars ();
 		showOnStars (starsRecieved);
-		savingStartToPrefs (PlayerPositionManager.currentLevel);
+		savingStarsToPrefs (PlayerPositionManager.currentLevel);
 		TimeManager.isTimerPaused = true;
 		mAdsManager.showIntertitalNow ();
 	}
@@ -147,7 +147,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Keys here must match the ones LevelLockManager reads. Indexes outside 0 to 9 save nothing.
 	/// </summary>
-	void savingStartToPrefs(int number){
+	void savingStarsToPrefs(int number){
 		switch (number) {
 		case 0:
 			PlayerPrefs.SetInt("levelOneStars",starsRecieved);

@@ -140,10 +140,10 @@ public class StoneLauncher : MonoBehaviour {
 				float randomScale = Random.Range (minScaleMultiplier, maxScaleMultiplier);
 
 				tempRock.transform.localScale = new Vector3 (randomScale, randomScale, randomScale);
-				FallingStone tempMovingLavaScript = tempRock.GetComponent <FallingStone> ();
+				FallingStone tempFallingStone = tempRock.GetComponent <FallingStone> ();
 
 				// Volume scale is randomScale / maxScaleMultiplier. The defaults give 0.5 to 1.
-				tempMovingLavaScript.SetParameters (targetPile, this.gameObject, randomScale / maxScaleMultiplier, terrainLayerMask);
+				tempFallingStone.SetParameters (targetPile, this.gameObject, randomScale / maxScaleMultiplier, terrainLayerMask);
 
 				float randomStoneInterval = Random.Range (minIntervalBetweenStones, maxIntervalBetweenStones);
 				yield return new WaitForSeconds (randomStoneInterval);

@@ -50,11 +50,10 @@ public class TruckSwitchManager : MonoBehaviour {
 			trophyTEXT.SetActive (false);
 	}
 	/// <summary>
-	/// Takes the selected truck index, not a level number; any value outside 0 to 3 leaves
-	/// mCarContV3 null.
+	/// Any truck number outside 0 to 3 leaves mCarContV3 null.
 	/// </summary>
-	public void switchManager(int levelNumber){
-		switch (levelNumber) {
+	public void switchManager(int truckNumber){
+		switch (truckNumber) {
 		case 0:
 			nowInP1 ();
 			break;
