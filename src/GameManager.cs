@@ -188,34 +188,34 @@ public class GameManager : MonoBehaviour {
 	void objectiveSetter(int number){
 		switch (number) {
 		case 0:
-			objText.text=mGameSim.levelObjectives [0];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 1:
-			objText.text=mGameSim.levelObjectives [1];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 2:
-			objText.text=mGameSim.levelObjectives [2];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 3:
-			objText.text=mGameSim.levelObjectives [3];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 4:
-			objText.text=mGameSim.levelObjectives [4];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 5:
-			objText.text=mGameSim.levelObjectives [5];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 6:
-			objText.text=mGameSim.levelObjectives [6];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 7:
-			objText.text=mGameSim.levelObjectives [7];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 8:
-			objText.text=mGameSim.levelObjectives [8];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 		case 9:
-			objText.text=mGameSim.levelObjectives [9];
+			objText.text=mGameSim.levelObjectives [number];
 			break;
 
 		}
