@@ -138,12 +138,12 @@ public class FallingStone : MonoBehaviour {
 		ParticleSystem tempParticles = tempPS.GetComponent <ParticleSystem> ();
 		// The burst's emission is shared among the target's children, with a floor of 2. For
 		// example, 50 across 10 children gives 5.
-		float t = tempParticles.emissionRate / target.gameObject.transform.GetChildCount ();
+		float emissionPerChild = tempParticles.emissionRate / target.gameObject.transform.GetChildCount ();
 
-		if (t < 2f) {
-			t = 2f;
+		if (emissionPerChild < 2f) {
+			emissionPerChild = 2f;
 		}
-		tempParticles.emissionRate = t;
+		tempParticles.emissionRate = emissionPerChild;
 		StartCoroutine ("DestroyPS");
 		shouldFadeAudioOut = true;
 	}
